@@ -1,0 +1,31 @@
+using System.Xml.Serialization;
+
+namespace Contracts.FMSImport
+{
+    /// <summary>
+    /// Lookup row for an allowance type, tied to a service term by its string value.
+    /// </summary>
+    [XmlRoot(ElementName = "per_allowance")]
+    public class Per_allowance
+    {
+        [XmlAttribute(AttributeName = "allowance_id")]
+        public string Allowance_id { get; set; }
+        [XmlAttribute(AttributeName = "service_term")]
+        public string Service_term { get; set; }
+        [XmlAttribute(AttributeName = "code")]
+        public string Code { get; set; }
+        [XmlAttribute(AttributeName = "description")]
+        public string Description { get; set; }
+    }
+
+    /// <summary>
+    /// Single-object wrapper, so only one allowance can be held.
+    /// </summary>
+    [XmlRoot(ElementName = "per_allowances")]
+    public class Per_allowances
+    {
+        [XmlElement(ElementName = "per_allowance")]
+        public Per_allowance Per_allowance { get; set; }
+    }
+
+}
