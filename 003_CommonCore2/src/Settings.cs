@@ -43,7 +43,7 @@ namespace CommonCore2
 		}
 
 		private static string _FENDEMEXUser = "";
-		public static string FENDEMEXUser
+		public static string SAMPUser
 		{
 			get
 			{
@@ -52,7 +52,7 @@ namespace CommonCore2
 		}
 
 		private static string _FENDEMEXServerPassword = "";
-		public static string FENDEMEXServerPassword
+		public static string SAMPServerPassword
 		{
 			get
 			{
@@ -123,11 +123,11 @@ namespace CommonCore2
 		public static void GUIChanges(string item, string value)
 		{
 			// only those that may change
-			if (item == "FENDEMEXUser")
+			if (item == "SAMPUser")
 			{
 				_FENDEMEXUser = value;				
 			}
-			if (item == "FENDEMEXServerPassword")
+			if (item == "SAMPServerPassword")
 			{
 				_FENDEMEXServerPassword = value;
 			}

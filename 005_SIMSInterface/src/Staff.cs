@@ -564,6 +564,20 @@ namespace SIMSInterface
             }
         }
 
+        // Add a joiner as a new person. An invalid record is reported field by field and not saved.
+        public void PostNew()
+        {
+            if (!Validate())
+            {
+                ErrorFactory.Add(DisplayUpdate("Invalid new record"));
+                ComplainWhenNew();
+                return;
+            }
+            // A joiner has neither PersonID nor OldValues; an empty PersonID saves a new person.
+            PersonID = PersonID ?? "";
+            Update();
+        }
+
 
         // adds a header block for files. Not applied on row by row basis.
         private string RecordHeader

@@ -38,7 +38,7 @@ namespace SIMSInterface
 		/// unless the cached entry is the same object. Every posted record goes through one of
 		/// these paths. The acknowledgement for the batch is sent even when some records failed.
 		/// </summary>
-		public void SyncStaff(string JSOnPost, string Bearer)
+		public void go(string JSOnPost, string Bearer)
 		{
 			SAMemployees = JsonConvert.DeserializeObject<Contracts.StaffBasic.Employees>(JSOnPost);
 			LoadSIMSStaff();
