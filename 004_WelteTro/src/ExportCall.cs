@@ -72,6 +72,12 @@ namespace WelteTro
                                 SuccessFactory.Add("Exporting Staff Contracts.");
                                 string result = StaffContractExport(bearerToken);
                             }
+                            //Export Lookups
+                            if (d.exportLookups == true)
+                            {
+                                SuccessFactory.Add("Exporting Lookups.");
+                                string result = StaffLookupExport(bearerToken);
+                            }
                             //Export SWC/SWAC
                             if (d.exportSWC == true)
                             {
@@ -155,6 +161,8 @@ namespace WelteTro
                 string CurrentVersion = "";
                 BaseImportExport v = new AlbeDex.Version(BearerToken, VersionNo);
                 v.Import(ref CurrentVersion);
+                // The body is JSON: {"latestVersion": "..."}.
+                CurrentVersion = (string)Newtonsoft.Json.Linq.JObject.Parse(CurrentVersion)["latestVersion"];
                 // Any difference counts as a mismatch, including a newer local version, because
                 // this is a plain string comparison.
                 if (CurrentVersion != VersionNo)

@@ -38,6 +38,7 @@ namespace Test2
         AlbeDex.AckModel A = new AlbeDex.AckModel(Bearer);
         // The outcome is read from errors logged since the commit, not from return values.
         SIMSTestResult = ErrorFactory.Uncommitted() ? "Save of absences failed" : "Save of absences was OK";
+        A.export(AM.ToString());
         ErrorFactory.Commit();
       }
       else
