@@ -1,0 +1,142 @@
+using System.Linq;
+using System.Xml;
+using System.Xml.Linq;
+using Newtonsoft.Json.Linq;
+using WelteTro;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The imports from SAM into SIMS, and the HR staff file compare.
+    /// </summary>
+    public class ImportTests : World
+    {
+        private readonly ExportCall call = new ExportCall();
+
+        [Fact]
+        public void StaffFromSamUpdateKnownPeopleAddNewOnesAndReportInvalidOnes()
+        {
+            call.ImportStaff(Bearer, SchoolFolder, "school", SIMSUser, SIMSPassword);
+
+            XElement jane = Person("AB123456C");
+            Assert.Equal("Smith-Jones", (string)jane.Element("Surname"));
+            Assert.Equal("jane.smith-jones@school.example", (string)jane.Element("WorkEmail"));
+            XElement olivia = Person("JK567890C");
+            Assert.Equal("JK-56-78-90-C", (string)olivia.Element("NINumber"));
+            Assert.Equal(new[] { "Ms", "Olivia", "Liv", "Reed", "Female", "o.reed@school.example", "01234 500006", "Yes",
+                "Qualified Teacher", "Qualified", "School Centred Training", "Yes", "P006" },
+                new[] { "Title", "LegalForename", "Forename", "Surname", "Gender", "WorkEmail", "WorkPhone", "TeachingStaff",
+                    "TeacherCategory", "QTS", "QTSRoute", "EYTS", "PayrollNumber" }.Select(f => (string)olivia.Element(f)));
+            Assert.Null(Person("LM678901D"));
+            Assert.Equal(6, School().Root.Element("Employees").Elements().Count());
+
+            JObject ack = JObject.Parse(Assert.Single(Received("ack")));
+            Assert.Equal(11, (int)ack["LogBatchId"]);
+            Assert.Equal("Failed[SIMS]", (string)ack["Status"]);
+            Assert.Contains("Attempt to add failed for invalid record for: Mr ", (string)ack["Errors"][0]);
+
+            SIMSInterface.NewSIMSStaff.ReLoad(); // the next run starts with an empty staff cache
+            call.BasicStaffExport(Bearer, SchoolFolder, "school", SIMSUser, SIMSPassword);
+            JArray exported = JArray.Parse(Received("employees").Single());
+            Assert.Contains(exported, e => (string)e["preferredSurname"] == "Smith-Jones");
+            Assert.Contains(exported, e => (string)e["NINumber"] == "JK567890C");
+        }
+
+        [Fact]
+        public void AnImportWithNoFaultIsAcknowledgedAsCompleted()
+        {
+            JObject batch = JObject.Parse(System.IO.File.ReadAllText(System.IO.Path.Combine(SamFolder, "employees.json")));
+            ((JArray)batch["employees"]).RemoveAt(2);
+            SamData("employees.json", batch.ToString());
+            call.ImportStaff(Bearer, SchoolFolder, "school", SIMSUser, SIMSPassword);
+            Assert.Equal("Completed", (string)JObject.Parse(Assert.Single(Received("ack")))["Status"]);
+        }
+
+        [Fact]
+        public void AbsencesFromSamAreMatchedByTheirSamReference()
+        {
+            call.ImportAbsence(Bearer, SchoolFolder, "school", SIMSUser, SIMSPassword);
+
+            XElement[] jane = Person("AB123456C").Descendants("Absence").ToArray();
+            Assert.Equal(3, jane.Length);
+            XElement changed = jane.Single(a => a.Value == "SAMPEOPLEREFERENCE: 1001");
+            Assert.Equal(new[] { "2026-03-04", "3", "SICK", "FLU" }, new[] { "EndDate", "Days", "Type", "IllnessCategory" }.Select(n => (string)changed.Attribute(n)));
+            XElement added = jane.Single(a => a.Value == "SAMPEOPLEREFERENCE: 2001");
+            Assert.Equal(new[] { "2026-11-23", "08:30:00", "TRAIN", "FULL" }, new[] { "StartDate", "StartTime", "Type", "PayRate" }.Select(n => (string)added.Attribute(n)));
+            Assert.Empty(Person("CD234567D").Descendants("Absence"));
+
+            JObject ack = JObject.Parse(Assert.Single(Received("ack")));
+            Assert.Equal(12, (int)ack["LogBatchId"]);
+            Assert.Contains("national insurance number that is not in SIMS (With or without hypens)ZZ999999Z", Logged());
+        }
+
+        [Fact]
+        public void AnEmptyAbsenceListFromSamChangesNothing()
+        {
+            SamData("absences.json", "[]");
+            call.ImportAbsence(Bearer, SchoolFolder, "school", SIMSUser, SIMSPassword);
+            Assert.Contains("SAM returned no additional absences", Logged());
+            Assert.Empty(Received("ack"));
+            Assert.Equal(2, Person("AB123456C").Descendants("Absence").Count());
+        }
+
+        /// <summary>
+        /// The HR staff file as SIMS itself would give it.
+        /// </summary>
+        private static XElement HRStaff()
+        {
+            XmlDocument sims = new SIMSInterface.PartnerAPIForStaff(SchoolFolder, "school", SIMSUser, SIMSPassword).GetAllStaff();
+            XElement staff = XElement.Parse(sims.InnerXml).Element("Employees");
+            staff.Name = "ArrayOfEmployee";
+            return staff;
+        }
+
+        private static XElement HR(XElement staff, string surname)
+        {
+            return staff.Elements("Employee").Single(e => (string)e.Element("Surname") == surname);
+        }
+
+        private static void Run(XElement staff)
+        {
+            XmlDocument hr = new XmlDocument();
+            hr.LoadXml(staff.ToString());
+            new SIMSInterface.Import(SchoolFolder, "school", SIMSUser, SIMSPassword).Run(hr);
+        }
+
+        [Fact]
+        public void TheHRFileCompareFindsNoChangeWhenAllMatch()
+        {
+            Run(HRStaff());
+            Assert.Contains("Compare Complete. No changes indentified.", Logged());
+        }
+
+        [Fact]
+        public void TheHRFileComparePostsJoinersChangesAndLeavers()
+        {
+            XElement staff = HRStaff();
+            HR(staff, "Smith").SetElementValue("WorkEmail", "jane@new.example");
+            HR(staff, "Patel").SetElementValue("DOL", "2026-08-31");
+            HR(staff, "Jones").SetElementValue("WorkPhone", "01234 500005");
+            staff.Add(new XElement("Employee", new XElement("LegalForename", "Ada"), new XElement("LegalSurname", "Lovelace"),
+                new XElement("Forename", "Ada"), new XElement("Surname", "Lovelace"), new XElement("Title", "Ms"),
+                new XElement("DOB", "1990-12-10"), new XElement("Gender", "Female"), new XElement("NINumber", "NP123456A"),
+                new XElement("DOA", "2026-09-01"), new XElement("StaffCode", "ALO")));
+            staff.Add(new XElement("Employee", new XElement("LegalForename", "No"), new XElement("LegalSurname", "Body"),
+                new XElement("Forename", "No"), new XElement("Surname", "Body"), new XElement("NINumber", "NP654321B"),
+                new XElement("DOA", "2026-09-01")));
+            Run(staff);
+
+            Assert.Equal("jane@new.example", (string)Person("AB123456C").Element("WorkEmail"));
+            Assert.Equal("2026-08-31", (string)Person("EF345678A").Element("DOL"));
+            XElement sam = School().Root.Element("Employees").Elements().Single(e => (string)e.Element("Surname") == "Jones");
+            Assert.Equal("01234 500005", (string)sam.Element("WorkPhone"));
+            XElement ada = Person("NP123456A");
+            Assert.Equal(new[] { "6", "Lovelace", "Female", "2026-09-01" }, new[] { "PersonID", "Surname", "Gender", "DOA" }.Select(f => (string)ada.Element(f)));
+            Assert.Null(Person("NP654321B"));
+            string log = Logged();
+            Assert.Contains("Gender: Can't be blank.", log);
+            Assert.Contains("DOB: Can't be blank", log);
+        }
+    }
+}
