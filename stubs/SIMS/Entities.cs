@@ -118,7 +118,7 @@ namespace SIMS.Entities
             if (!Loaded.TryGetValue(table, out list))
             {
                 LookupList<T> items = new LookupList<T>();
-                foreach (XElement x in Session.School.Read().Root.Element("Lookups").Element(table).Elements("Item"))
+                foreach (XElement x in LoggedIn.School.Read().Root.Element("Lookups").Element(table).Elements("Item"))
                 {
                     T item = new T();
                     item.Read(x);
@@ -367,8 +367,8 @@ namespace SIMS.Entities
             Put(x, "DOA", DateOfAppointmentAttribute.Value);
             Put(x, "DOL", history.DOLAttribute.Value);
             Put(x, "LAStartDate", LocalAuthorityStartDateAttribute.Value);
-            Put(x, "WorkEmail", EMails.Value.Select(m => m.AddressAttribute.Value).FirstOrDefault());
-            Put(x, "WorkPhone", Telephones.Value.Select(t => t.NumberAttribute.Value).FirstOrDefault());
+            Put(x, "WorkEmail", EMails.Value.Where(m => m.Primary).Select(m => m.AddressAttribute.Value).FirstOrDefault());
+            Put(x, "WorkPhone", Telephones.Value.Where(t => t.Primary).Select(t => t.NumberAttribute.Value).FirstOrDefault());
             Put(x, "TeachingStaff", TeacherAttribute.Value ? "Yes" : "No");
             Put(x, "TeacherCategory", TeacherCategoryAttribute.Value?.Description);
             Put(x, "QTS", TeacherStatusAttribute.Value?.Description);

@@ -17,7 +17,7 @@ namespace SIMS.Processes
         {
             try
             {
-                SIMS.Session.Current = School.Open(server, database, windowsUser, user, password);
+                LoggedIn.Current = School.Open(server, database, windowsUser, user, password);
                 Tables.Clear();
                 return true;
             }
@@ -69,7 +69,7 @@ namespace SIMS.Processes
         public void Load(int personId, DateTime date)
         {
             created = false;
-            XElement x = School.FindEmployee(SIMS.Session.School.Read(), personId);
+            XElement x = School.FindEmployee(LoggedIn.School.Read(), personId);
             Employee = x == null ? new Employee() : Employee.From(x);
         }
 
@@ -85,7 +85,7 @@ namespace SIMS.Processes
         public bool Save(DateTime date)
         {
             Employee.ValidationErrors.Clear();
-            XDocument doc = SIMS.Session.School.Read();
+            XDocument doc = LoggedIn.School.Read();
             if (created)
             {
                 foreach (string field in Employee.MissingFields())
@@ -128,7 +128,7 @@ namespace SIMS.Processes
                 Employee.Absences.Value.RemoveAll(a => a.Status == EmployeeState.Delete);
                 changed.ForEach(a => a.Status = EmployeeState.Unchanged);
             }
-            SIMS.Session.School.Write(doc);
+            LoggedIn.School.Write(doc);
             return true;
         }
     }
@@ -140,7 +140,7 @@ namespace SIMS.Processes
         public void Load(EmployeeFilter filter, string surname, string forename, string role, string staffCode, string group, bool leavers, DateTime date)
         {
             Employees.Clear();
-            foreach (XElement e in SIMS.Session.School.Read().Root.Element("Employees").Elements("Employee"))
+            foreach (XElement e in LoggedIn.School.Read().Root.Element("Employees").Elements("Employee"))
             {
                 int id = (int)e.Element("PersonID");
                 Employees.Add(new EmployeeSummary { ID = id, PersonID = id });
@@ -156,7 +156,7 @@ namespace SIMS.Processes
         public string GetStaffBasic()
         {
             XElement records = new XElement("Records");
-            foreach (XElement e in SIMS.Session.School.Read().Root.Element("Employees").Elements("Employee"))
+            foreach (XElement e in LoggedIn.School.Read().Root.Element("Employees").Elements("Employee"))
             {
                 records.Add(new XElement("Record",
                     new XElement("ExternalId", (string)e.Element("PersonExternalID")),
@@ -174,7 +174,7 @@ namespace SIMS.Processes
         /// </summary>
         public string GetSalaryDetails(DateTime date)
         {
-            IEnumerable<XElement> inForce = SIMS.Session.School.Read().Root.Element("Contracts").Elements("Contract").Where(c =>
+            IEnumerable<XElement> inForce = LoggedIn.School.Read().Root.Element("Contracts").Elements("Contract").Where(c =>
                 (School.Date(c.Element("ContractStartDate")) ?? DateTime.MinValue) <= date &&
                 (School.Date(c.Element("ContractEndDate")) ?? DateTime.MaxValue) >= date);
             return new XElement("SalaryDetails", new XElement("Contracts", inForce)).ToString();
@@ -188,7 +188,7 @@ namespace SIMS.Processes
         /// </summary>
         public string GetXmlPersonPhotos(int personId)
         {
-            XElement photo = School.FindEmployee(SIMS.Session.School.Read(), personId)?.Element("Photo");
+            XElement photo = School.FindEmployee(LoggedIn.School.Read(), personId)?.Element("Photo");
             if (photo == null)
             {
                 return "";
@@ -204,7 +204,7 @@ namespace SIMS.Processes
         /// </summary>
         public string GetXmlEventInstances(DateTime start, DateTime end)
         {
-            return new XElement("CalendarEventInstances", InRange(SIMS.Session.School.Read(), start, end)).ToString();
+            return new XElement("CalendarEventInstances", InRange(LoggedIn.School.Read(), start, end)).ToString();
         }
 
         internal static IEnumerable<XElement> InRange(XDocument doc, DateTime start, DateTime end)
@@ -221,7 +221,7 @@ namespace SIMS.Processes
         /// </summary>
         public string GetXmlEmployeeTimetable(int employeeId, DateTime start, DateTime end)
         {
-            XDocument doc = SIMS.Session.School.Read();
+            XDocument doc = LoggedIn.School.Read();
             HashSet<string> instances = new HashSet<string>(TPCalendar.InRange(doc, start, end).Select(i => (string)i.Element("EventInstanceID")));
             IEnumerable<XElement> lessons = doc.Root.Element("Timetables").Elements("Timetable").Where(t =>
                 (employeeId == 0 || (int)t.Element("EmployeeID") == employeeId) && instances.Contains((string)t.Element("EventInstanceID")));
@@ -234,7 +234,7 @@ namespace SIMS.Processes
         public List<CLPSubjectSummary> Browse(string filter, object category, object owner)
         {
             List<CLPSubjectSummary> subjects = new List<CLPSubjectSummary>();
-            foreach (XElement s in SIMS.Session.School.Read().Root.Element("Subjects").Elements("Subject"))
+            foreach (XElement s in LoggedIn.School.Read().Root.Element("Subjects").Elements("Subject"))
             {
                 CLPSubjectSummary subject = new CLPSubjectSummary { SubjectCodeID = (int)s.Attribute("SubjectCodeID"), Active = (bool)s.Attribute("Active") };
                 subject.GeneralSubjectsAttribute.Value = (string)s.Attribute("GeneralSubject");
@@ -248,7 +248,7 @@ namespace SIMS.Processes
     {
         public static List<NationalCurriculumYear> GetNationalCurriculumYears()
         {
-            return SIMS.Session.School.Read().Root.Element("CurriculumYears").Elements("Year").Select(y => new NationalCurriculumYear
+            return LoggedIn.School.Read().Root.Element("CurriculumYears").Elements("Year").Select(y => new NationalCurriculumYear
             {
                 BaseGroupID = (int)y.Attribute("BaseGroupID"),
                 Description = (string)y.Attribute("Description"),
@@ -267,7 +267,7 @@ namespace SIMS.Processes
         public void Load(string subject, string group, string teacher, string room, int baseGroupId)
         {
             Lessons.Clear();
-            foreach (XElement c in SIMS.Session.School.Read().Root.Element("CurriculumYears").Elements("Year")
+            foreach (XElement c in LoggedIn.School.Read().Root.Element("CurriculumYears").Elements("Year")
                 .Where(y => (int)y.Attribute("BaseGroupID") == baseGroupId).Elements("Class"))
             {
                 Lessons.Add(new CurrLessonSet { ClassId = (int)c.Attribute("Id") });

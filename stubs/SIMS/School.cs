@@ -82,7 +82,7 @@ namespace SIMS
     /// <summary>
     /// The session that LoginHelper opens; the calls that take no connection work on its file.
     /// </summary>
-    internal static class Session
+    internal static class LoggedIn
     {
         internal static School Current;
 
