@@ -138,5 +138,20 @@ namespace Tests
             Assert.Contains("Gender: Can't be blank.", log);
             Assert.Contains("DOB: Can't be blank", log);
         }
+
+        [Fact]
+        public void TheChangeReportIsWrittenAfresh()
+        {
+            string file = System.IO.Path.Combine(Root, "reports", "changes.txt");
+            SIMSInterface.Report report = new SIMSInterface.Report();
+            report.AddHeader("Smith");
+            report.AddNoChange("Surname");
+            report.End("done");
+            report.Dump(file);
+            Assert.Equal(new[] { "---- Smith -----", "  Field : Surname unchanged", "End: done" }, System.IO.File.ReadAllLines(file));
+            report.AddHeaderNew("Reed");
+            report.Dump(file);
+            Assert.Equal(new[] { "Adding : Reed" }, System.IO.File.ReadAllLines(file));
+        }
     }
 }
