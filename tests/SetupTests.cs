@@ -22,13 +22,8 @@ namespace Tests
 
         public SetupTests()
         {
-            string repo = Bin;
-            while (!Directory.Exists(Path.Combine(repo, "stubs")))
-            {
-                repo = Path.GetDirectoryName(repo);
-            }
             string path = Environment.GetEnvironmentVariable("PATH");
-            string bin = Path.Combine(repo, "stubs", "bin");
+            string bin = Path.Combine(Repo, "stubs", "bin");
             if (!path.StartsWith(bin))
             {
                 Environment.SetEnvironmentVariable("PATH", bin + ":" + path);

@@ -20,6 +20,7 @@ namespace Tests
     public abstract class World
     {
         public static readonly string Bin = Path.GetDirectoryName(typeof(World).Assembly.Location);
+        public static readonly string Repo = FindRepo();
         public static readonly string Root = Path.Combine(Path.GetTempPath(), "hrassist-tests");
         public static readonly string SchoolFolder = Path.Combine(Root, "school");
         public static readonly string SamFolder = Path.Combine(Root, "sam");
@@ -49,15 +50,10 @@ namespace Tests
             {
                 Directory.Delete(Root, true);
             }
-            string repo = Bin;
-            while (!Directory.Exists(Path.Combine(repo, "stubs")))
-            {
-                repo = Path.GetDirectoryName(repo);
-            }
             Directory.CreateDirectory(SchoolFolder);
-            File.Copy(Path.Combine(repo, "stubs", "SIMS", "sample", "school.xml"), Path.Combine(SchoolFolder, "school.xml"));
+            File.Copy(Path.Combine(Repo, "stubs", "SIMS", "sample", "school.xml"), Path.Combine(SchoolFolder, "school.xml"));
             Directory.CreateDirectory(SamFolder);
-            foreach (string file in Directory.GetFiles(Path.Combine(repo, "stubs", "SamServer", "sample")))
+            foreach (string file in Directory.GetFiles(Path.Combine(Repo, "stubs", "SamServer", "sample")))
             {
                 File.Copy(file, Path.Combine(SamFolder, Path.GetFileName(file)));
             }
@@ -71,6 +67,16 @@ namespace Tests
             SIMSInterface.LoginHelper.SIMSlogin(SchoolFolder, "school", SIMSUser, SIMSPassword);
             SIMSInterface.NewSIMSStaff.SetUp(SchoolFolder, "school", SIMSUser, SIMSPassword);
             SIMSInterface.NewSIMSStaff.ReLoad();
+        }
+
+        private static string FindRepo()
+        {
+            string folder = Bin;
+            while (!Directory.Exists(Path.Combine(folder, "stubs")))
+            {
+                folder = Path.GetDirectoryName(folder);
+            }
+            return folder;
         }
 
         /// <summary>

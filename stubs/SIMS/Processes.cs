@@ -96,9 +96,8 @@ namespace SIMS.Processes
                 {
                     return false;
                 }
-                XElement staff = doc.Root.Element("Employees");
-                int personId = staff.Elements("Employee").Select(e => (int)e.Element("PersonID")).DefaultIfEmpty(0).Max() + 1;
-                staff.Add(Employee.ToElement(personId));
+                int personId = School.NextPersonId(doc);
+                doc.Root.Element("Employees").Add(Employee.ToElement(personId));
                 Employee.PersonID = personId;
                 created = false;
             }

@@ -58,6 +58,11 @@ namespace SIMS
             return doc.Root.Element("Employees").Elements("Employee").FirstOrDefault(e => (int?)e.Element("PersonID") == personId);
         }
 
+        internal static int NextPersonId(XDocument doc)
+        {
+            return doc.Root.Element("Employees").Elements("Employee").Select(e => (int)e.Element("PersonID")).DefaultIfEmpty(0).Max() + 1;
+        }
+
         internal static XmlDocument ToXmlDocument(XElement root)
         {
             XmlDocument doc = new XmlDocument();

@@ -102,7 +102,7 @@ namespace ThirdPartyCommands
                 XElement person = personId > 0 ? School.FindEmployee(doc, personId) : null;
                 if (person == null)
                 {
-                    personId = staff.Elements("Employee").Select(e => (int)e.Element("PersonID")).DefaultIfEmpty(0).Max() + 1;
+                    personId = School.NextPersonId(doc);
                     person = new XElement("Employee", new XElement("PersonID", personId), new XElement("PersonExternalID", Guid.NewGuid()));
                     staff.Add(person);
                 }
