@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace Contracts.FMSImport
@@ -19,13 +20,13 @@ namespace Contracts.FMSImport
     }
 
     /// <summary>
-    /// Single-object wrapper, so only one allowance can be held.
+    /// A List, so every per_allowance element in the file is kept.
     /// </summary>
     [XmlRoot(ElementName = "per_allowances")]
     public class Per_allowances
     {
         [XmlElement(ElementName = "per_allowance")]
-        public Per_allowance Per_allowance { get; set; }
+        public List<Per_allowance> Per_allowance { get; set; }
     }
 
 }

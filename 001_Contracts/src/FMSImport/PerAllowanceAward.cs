@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace Contracts.FMSImport
@@ -25,13 +26,13 @@ namespace Contracts.FMSImport
     }
 
     /// <summary>
-    /// Not a collection, so a file with several awards cannot be held in full.
+    /// A List, so every per_allowance_award element in the file is kept.
     /// </summary>
     [XmlRoot(ElementName = "per_allowance_awards")]
     public class Per_allowance_awards
     {
         [XmlElement(ElementName = "per_allowance_award")]
-        public Per_allowance_award Per_allowance_award { get; set; }
+        public List<Per_allowance_award> Per_allowance_award { get; set; }
     }
 
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace Contracts.FMSImport
@@ -29,13 +30,13 @@ namespace Contracts.FMSImport
     }
 
     /// <summary>
-    /// Holds at most one award, because the property is not a list.
+    /// A List, so every per_award element in the file is kept.
     /// </summary>
     [XmlRoot(ElementName = "per_awards")]
     public class Per_awards
     {
         [XmlElement(ElementName = "per_award")]
-        public Per_award Per_award { get; set; }
+        public List<Per_award> Per_award { get; set; }
     }
 
 }

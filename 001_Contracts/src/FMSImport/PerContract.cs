@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace Contracts.FMSImport
@@ -96,14 +97,13 @@ namespace Contracts.FMSImport
     }
 
     /// <summary>
-    /// Wrapper for the plural element. The property is a single object, so this shape holds at most
-    /// one contract. Use a List to read several.
+    /// A List, so every per_contract element in the file is kept.
     /// </summary>
     [XmlRoot(ElementName = "per_contracts")]
     public class Per_contracts
     {
         [XmlElement(ElementName = "per_contract")]
-        public Per_contract Per_contract { get; set; }
+        public List<Per_contract> Per_contract { get; set; }
     }
 
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace Contracts.FMSImport
@@ -33,13 +34,13 @@ namespace Contracts.FMSImport
     }
 
     /// <summary>
-    /// Holds at most one allowance, because the property is not a collection.
+    /// A List, so every per_contract_allowance element in the file is kept.
     /// </summary>
     [XmlRoot(ElementName = "per_contract_allowances")]
     public class Per_contract_allowances
     {
         [XmlElement(ElementName = "per_contract_allowance")]
-        public Per_contract_allowance Per_contract_allowance { get; set; }
+        public List<Per_contract_allowance> Per_contract_allowance { get; set; }
     }
 
 }

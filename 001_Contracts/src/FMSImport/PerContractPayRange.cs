@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace Contracts.FMSImport
@@ -31,13 +32,13 @@ namespace Contracts.FMSImport
     }
 
     /// <summary>
-    /// Holds at most one range, because the property is not a list.
+    /// A List, so every per_contract_pay_range element in the file is kept.
     /// </summary>
     [XmlRoot(ElementName = "per_contract_pay_ranges")]
     public class Per_contract_pay_ranges
     {
         [XmlElement(ElementName = "per_contract_pay_range")]
-        public Per_contract_pay_range Per_contract_pay_range { get; set; }
+        public List<Per_contract_pay_range> Per_contract_pay_range { get; set; }
     }
 
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace Contracts.FMSImport
@@ -37,13 +38,13 @@ namespace Contracts.FMSImport
     }
 
     /// <summary>
-    /// Single-object wrapper, so it holds one contract pay scale at most.
+    /// A List, so every per_contract_pay_scale element in the file is kept.
     /// </summary>
     [XmlRoot(ElementName = "per_contract_pay_scales")]
     public class Per_contract_pay_scales
     {
         [XmlElement(ElementName = "per_contract_pay_scale")]
-        public Per_contract_pay_scale Per_contract_pay_scale { get; set; }
+        public List<Per_contract_pay_scale> Per_contract_pay_scale { get; set; }
     }
 
 }

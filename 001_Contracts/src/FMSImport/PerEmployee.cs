@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System;
 using System.Xml.Serialization;
 
@@ -48,13 +49,13 @@ namespace Contracts.FMSImport
     }
 
     /// <summary>
-    /// Single-object wrapper, so it holds one employee at most.
+    /// A List, so every per_employee element in the file is kept.
     /// </summary>
     [XmlRoot(ElementName = "per_employees")]
     public class Per_employees
     {
         [XmlElement(ElementName = "per_employee")]
-        public Per_employee Per_employee { get; set; }
+        public List<Per_employee> Per_employee { get; set; }
     }
 
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace Contracts.FMSImport
@@ -19,13 +20,13 @@ namespace Contracts.FMSImport
     }
 
     /// <summary>
-    /// Not a collection, so only one subgroup is held.
+    /// A List, so every per_financial_subgroup element in the file is kept.
     /// </summary>
     [XmlRoot(ElementName = "per_financial_subgroups")]
     public class Per_financial_subgroups
     {
         [XmlElement(ElementName = "per_financial_subgroup")]
-        public Per_financial_subgroup Per_financial_subgroup { get; set; }
+        public List<Per_financial_subgroup> Per_financial_subgroup { get; set; }
     }
 
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace Contracts.FMSImport
@@ -19,12 +20,12 @@ namespace Contracts.FMSImport
     }
 
     /// <summary>
-    /// Holds one rate period at most, because the property is not a list.
+    /// A List, so every per_ni_rate element in the file is kept.
     /// </summary>
     [XmlRoot(ElementName = "per_ni_rates")]
     public class Per_ni_rates
     {
         [XmlElement(ElementName = "per_ni_rate")]
-        public Per_ni_rate Per_ni_rate { get; set; }
+        public List<Per_ni_rate> Per_ni_rate { get; set; }
     }
 }

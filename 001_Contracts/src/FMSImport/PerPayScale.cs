@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace Contracts.FMSImport
@@ -27,13 +28,13 @@ namespace Contracts.FMSImport
     }
 
     /// <summary>
-    /// Not a collection, so it holds one pay scale at most.
+    /// A List, so every per_pay_scale element in the file is kept.
     /// </summary>
     [XmlRoot(ElementName = "per_pay_scales")]
     public class Per_pay_scales
     {
         [XmlElement(ElementName = "per_pay_scale")]
-        public Per_pay_scale Per_pay_scale { get; set; }
+        public List<Per_pay_scale> Per_pay_scale { get; set; }
     }
 
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace Contracts.FMSImport
@@ -19,13 +20,13 @@ namespace Contracts.FMSImport
     }
 
     /// <summary>
-    /// Single-object wrapper, so it holds one post at most.
+    /// A List, so every per_post element in the file is kept.
     /// </summary>
     [XmlRoot(ElementName = "per_posts")]
     public class Per_posts
     {
         [XmlElement(ElementName = "per_post")]
-        public Per_post Per_post { get; set; }
+        public List<Per_post> Per_post { get; set; }
     }
 
 }

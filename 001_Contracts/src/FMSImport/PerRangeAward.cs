@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace Contracts.FMSImport
@@ -32,13 +33,13 @@ namespace Contracts.FMSImport
     }
 
     /// <summary>
-    /// Single-object wrapper, so it holds one award at most.
+    /// A List, so every per_range_award element in the file is kept.
     /// </summary>
     [XmlRoot(ElementName = "per_range_awards")]
     public class Per_range_awards
     {
         [XmlElement(ElementName = "per_range_award")]
-        public Per_range_award Per_range_award { get; set; }
+        public List<Per_range_award> Per_range_award { get; set; }
     }
 
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace Contracts.FMSImport
@@ -20,13 +21,13 @@ namespace Contracts.FMSImport
     }
 
     /// <summary>
-    /// Single-object wrapper, so only one record can be held.
+    /// A List, so every per_range_pay_scale element in the file is kept.
     /// </summary>
     [XmlRoot(ElementName = "per_range_pay_scales")]
     public class Per_range_pay_scales
     {
         [XmlElement(ElementName = "per_range_pay_scale")]
-        public Per_range_pay_scale Per_range_pay_scale { get; set; }
+        public List<Per_range_pay_scale> Per_range_pay_scale { get; set; }
     }
 
 }

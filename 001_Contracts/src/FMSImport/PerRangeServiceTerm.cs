@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace Contracts.FMSImport
@@ -17,13 +18,13 @@ namespace Contracts.FMSImport
     }
 
     /// <summary>
-    /// Single-object wrapper, so it holds one record at most.
+    /// A List, so every per_range_service_term element in the file is kept.
     /// </summary>
     [XmlRoot(ElementName = "per_range_service_terms")]
     public class Per_range_service_terms
     {
         [XmlElement(ElementName = "per_range_service_term")]
-        public Per_range_service_term Per_range_service_term { get; set; }
+        public List<Per_range_service_term> Per_range_service_term { get; set; }
     }
 
 }

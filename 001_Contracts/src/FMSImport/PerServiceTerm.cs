@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace Contracts.FMSImport
@@ -89,13 +90,13 @@ namespace Contracts.FMSImport
     }
 
     /// <summary>
-    /// Not a collection, so it holds one service term at most.
+    /// A List, so every per_service_term element in the file is kept.
     /// </summary>
     [XmlRoot(ElementName = "per_service_terms")]
     public class Per_service_terms
     {
         [XmlElement(ElementName = "per_service_term")]
-        public Per_service_term Per_service_term { get; set; }
+        public List<Per_service_term> Per_service_term { get; set; }
     }
 
 }

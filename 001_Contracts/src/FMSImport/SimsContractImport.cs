@@ -20,13 +20,12 @@ namespace Contracts.FMSImport {
 	}
 
 	/// <summary>
-	/// Wrapper for the per_superannuation_values element; it holds a single child, so when several
-	/// per_superannuation_value elements appear XmlSerializer keeps only one of them.
+	/// A List, so every per_superannuation_value element in the file is kept.
 	/// </summary>
 	[System.Xml.Serialization.XmlRoot(ElementName = "per_superannuation_values")]
 	public class Per_superannuation_values {
 		[System.Xml.Serialization.XmlElement(ElementName = "per_superannuation_value")]
-		public Per_superannuation_value Per_superannuation_value { get; set; }
+		public List<Per_superannuation_value> Per_superannuation_value { get; set; }
 	}
 
 	/// <summary>
@@ -54,13 +53,12 @@ namespace Contracts.FMSImport {
 	}
 
 	/// <summary>
-	/// Holds one sims_person; as with the superannuation wrapper, several person elements in one
-	/// file do not all survive deserialization.
+	/// A List, so every sims_person element in the file is kept.
 	/// </summary>
 	[System.Xml.Serialization.XmlRoot(ElementName = "sims_persons")]
 	public class Sims_persons {
 		[System.Xml.Serialization.XmlElement(ElementName = "sims_person")]
-		public Sims_person Sims_person { get; set; }
+		public List<Sims_person> Sims_person { get; set; }
 	}
 
 	[System.Xml.Serialization.XmlRoot(ElementName = "sims_title")]
@@ -110,11 +108,11 @@ namespace Contracts.FMSImport {
 		[System.Xml.Serialization.XmlElement(ElementName = "per_awards")]
 		public Per_awards Per_awards { get; set; }
 		/// <summary>
-		/// Suspensions are read as plain text, so any child elements inside
-		/// per_contract_suspensions are not mapped to objects.
+		/// Suspensions are kept as the raw element, so any child elements inside
+		/// per_contract_suspensions are read but not mapped to objects.
 		/// </summary>
-		[System.Xml.Serialization.XmlElement(ElementName = "per_contract_suspensions")]
-		public string Per_contract_suspensions { get; set; }
+		[System.Xml.Serialization.XmlAnyElement(Name = "per_contract_suspensions")]
+		public System.Xml.XmlElement Per_contract_suspensions { get; set; }
 		[System.Xml.Serialization.XmlElement(ElementName = "per_employees")]
 		public Per_employees Per_employees { get; set; }
 		[System.Xml.Serialization.XmlElement(ElementName = "per_employment_types")]

@@ -46,8 +46,9 @@ namespace Contracts.StaffBasic
             MemoryStream memStream = new MemoryStream();
             serializer.Serialize(memStream, this, ns);
 
-            // Any character outside ASCII, such as an accented name, comes out as '?'.
-            string xml = Encoding.ASCII.GetString(memStream.ToArray());
+            // Read back as the UTF-8 the serializer wrote, byte order mark dropped.
+            memStream.Position = 0;
+            string xml = new StreamReader(memStream).ReadToEnd();
             return xml;
         }
 
@@ -87,17 +88,16 @@ namespace Contracts.StaffBasic
         }
 
         /// <summary>
-        /// Still the reference hash, so two equal employees can hash differently and collide poorly
-        /// in sets or dictionaries.
+        /// Hashes the NI number, which Equals compares, so equal employees hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return NINumber == null ? 0 : NINumber.GetHashCode();
         }
 
         /// <summary>
-        /// Field comparison used to detect changes; QTLS and PersonID are not compared, so
-        /// differences in them alone count as equal.
+        /// Field comparison used to detect changes; PersonID is not compared, so a difference in it
+        /// alone counts as equal.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -125,6 +125,7 @@ namespace Contracts.StaffBasic
                 || this.TeacherCategory != newEmp.TeacherCategory
                 || this.QTSRoute != newEmp.QTSRoute
                 || this.QTS != newEmp.QTS
+                || this.QTLS != newEmp.QTLS
                 || this.EYTS != newEmp.EYTS
                 || this.HLTA != newEmp.HLTA
                )

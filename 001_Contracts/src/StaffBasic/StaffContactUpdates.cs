@@ -4,30 +4,28 @@ using System.Xml.Serialization;
 namespace Contracts.StaffBasic
 {
     /// <summary>
-    /// The members are private, so XmlSerializer and Json.NET's defaults skip them, and only
-    /// NINumber and the next-of-kin names reach any payload.
+    /// The members are public, so XmlSerializer and Json.NET write them all to the payload.
     /// </summary>
     public class StaffContactUpdates
     {
-        private List<StaffContactUpdate> _staffContacts { set; get; }
+        public List<StaffContactUpdate> _staffContacts { set; get; }
     }
 
     public class StaffContactUpdate
     {
         public string NINumber { get; set; }
         [XmlElement(ElementName = "HomeAddress")]
-        private Address HomeAddress { get; set; }
+        public Address HomeAddress { get; set; }
         [XmlElement(ElementName = "NextOfKin")]
-        private cNextOfKin NextOfKin { get; set; }
+        public cNextOfKin NextOfKin { get; set; }
         [XmlElement(ElementName = "eMails")]
-        private List<Emails> eMails { get; set; }
+        public List<Emails> eMails { get; set; }
         [XmlElement(ElementName = "Phones")]
-        private List<Phones> Phones { get; set; }
+        public List<Phones> Phones { get; set; }
     }
 
     /// <summary>
-    /// Next-of-kin details; the address and phones are private, so only the name fields and
-    /// relationship serialise.
+    /// Next-of-kin details, with their own address and phones.
     /// </summary>
     public class cNextOfKin
     {
@@ -37,9 +35,9 @@ namespace Contracts.StaffBasic
         public string Surname { get; set; }
         public string Relationship { get; set; }
         [XmlElement(ElementName = "HomeAddress")]
-        private Address HomeAddress { get; set; }
+        public Address HomeAddress { get; set; }
         [XmlElement(ElementName = "Phones")]
-        private List<Phones> Phones { get; set; }
+        public List<Phones> Phones { get; set; }
     }
 
     /// <summary>
