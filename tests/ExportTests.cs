@@ -42,6 +42,7 @@ namespace Tests
                 a.SetAttributeValue("StartDate", DateTime.Today.AddDays(-20).ToString("yyyy-MM-dd"));
                 a.SetAttributeValue("EndDate", DateTime.Today.AddDays(-20).ToString("yyyy-MM-dd"));
             }));
+            EditSchool(doc => doc.Descendants("Absence").Last().SetAttributeValue("Type", null));
             call.StaffAbsenceExport(Bearer);
             JArray people = Posted("absences");
             Assert.Equal(new[] { "AB123456C", "CD234567D" }, people.Select(p => (string)p["niNumber"]));
@@ -49,6 +50,7 @@ namespace Tests
             Assert.Equal("TRAIN", (string)training["absenceTypeCode"]);
             Assert.Equal("09:00:00", (string)training["startTime"]);
             Assert.Equal("Half Pay", (string)people[1]["absences"][0]["payRate"]);
+            Assert.Null((string)people[1]["absences"][0]["absenceTypeCode"]);
         }
 
         [Fact]
@@ -58,6 +60,21 @@ namespace Tests
             JArray contracts = Posted("employees-contracts");
             Assert.Equal(new[] { "P001", "P002" }, contracts.Select(c => (string)c["PayrollNumber"]));
             Assert.Equal(new[] { "AB123456C", "CD234567D" }, contracts.Select(c => (string)c["NINumber"]));
+        }
+
+        [Fact]
+        public void TheContractImportFileKeepsEveryRowAndItsSuspensions()
+        {
+            string xml = "<P7_Import><per_contract_suspensions><per_contract_suspension /></per_contract_suspensions>"
+                + "<per_service_terms><per_service_term service_term_id=\"1\" /><per_service_term service_term_id=\"2\" /></per_service_terms>"
+                + "<per_superannuation_values><per_superannuation_value value=\"1\" /><per_superannuation_value value=\"2\" /></per_superannuation_values>"
+                + "<sims_persons><sims_person surname=\"Smith\" /><sims_person surname=\"Brown\" /></sims_persons></P7_Import>";
+            Contracts.FMSImport.P7_Import import = (Contracts.FMSImport.P7_Import)new System.Xml.Serialization.XmlSerializer(typeof(Contracts.FMSImport.P7_Import))
+                .Deserialize(new System.IO.StringReader(xml));
+            Assert.Equal(new[] { "Smith", "Brown" }, import.Sims_persons.Sims_person.Select(p => p.Surname));
+            Assert.Equal(new[] { "1", "2" }, import.Per_service_terms.Per_service_term.Select(t => t.Service_term_id));
+            Assert.Equal(new[] { "1", "2" }, import.Per_superannuation_values.Per_superannuation_value.Select(v => v.Value));
+            Assert.Equal("per_contract_suspension", import.Per_contract_suspensions.FirstChild.Name);
         }
 
         [Fact]

@@ -44,6 +44,25 @@ namespace Tests
         }
 
         [Fact]
+        public void StaffFromSamWithoutAnNINumberOrWithSpacesOrAccentsInIt()
+        {
+            JObject batch = JObject.Parse(System.IO.File.ReadAllText(System.IO.Path.Combine(SamFolder, "employees.json")));
+            JArray employees = (JArray)batch["employees"];
+            employees[0]["preferredSurname"] = "Smith-Jon\u00e8s";
+            employees[1]["NINumber"] = "JK 56 78 90 C";
+            JToken nobody = employees[2];
+            nobody.Remove();
+            ((JObject)nobody).Remove("NINumber");
+            employees.Insert(0, nobody);
+            SamData("employees.json", batch.ToString());
+            call.ImportStaff(Bearer, SchoolFolder, "school", SIMSUser, SIMSPassword);
+
+            Assert.Equal("Smith-Jon\u00e8s", (string)Person("AB123456C").Element("Surname"));
+            Assert.Equal("JK-56-78-90-C", (string)Person("JK567890C").Element("NINumber"));
+            Assert.Single(Received("ack"));
+        }
+
+        [Fact]
         public void AnImportWithNoFaultIsAcknowledgedAsCompleted()
         {
             JObject batch = JObject.Parse(System.IO.File.ReadAllText(System.IO.Path.Combine(SamFolder, "employees.json")));
@@ -69,6 +88,23 @@ namespace Tests
             JObject ack = JObject.Parse(Assert.Single(Received("ack")));
             Assert.Equal(12, (int)ack["LogBatchId"]);
             Assert.Contains("national insurance number that is not in SIMS (With or without hypens)ZZ999999Z", Logged());
+        }
+
+        [Fact]
+        public void AbsencesFromSamWithAShortReferenceARepeatedNotepadOrNoTimes()
+        {
+            EditSchool(doc => doc.Descendants("Absence").ElementAt(1).Add(new XElement("Notepad", "SAMPEOPLEREFERENCE: 1001")));
+            JObject batch = JObject.Parse(System.IO.File.ReadAllText(System.IO.Path.Combine(SamFolder, "absences.json")));
+            JObject untimed = (JObject)batch["employeeAbsences"][0]["absences"][1];
+            untimed.Remove("startTime");
+            untimed.Remove("endTime");
+            batch["deletedAbsences"][0]["samReference"] = "100";
+            SamData("absences.json", batch.ToString());
+            call.ImportAbsence(Bearer, SchoolFolder, "school", SIMSUser, SIMSPassword);
+
+            Assert.Contains(Person("AB123456C").Descendants("Absence"), a => a.Value == "SAMPEOPLEREFERENCE: 2001");
+            Assert.Single(Person("CD234567D").Descendants("Absence"));
+            Assert.Single(Received("ack"));
         }
 
         [Fact]
@@ -107,6 +143,9 @@ namespace Tests
         [Fact]
         public void TheHRFileCompareFindsNoChangeWhenAllMatch()
         {
+            // A namesake of Jane with no payroll or NI number is matched by name, Jane by payroll.
+            EditSchool(doc => doc.Root.Element("Employees").Add(new XElement("Employee", new XElement("PersonID", 7),
+                new XElement("Forename", "Jane"), new XElement("Surname", "Smith"), new XElement("DOB", "1980-05-01"), new XElement("Gender", "Female"))));
             Run(HRStaff());
             Assert.Contains("Compare Complete. No changes indentified.", Logged());
         }
@@ -118,10 +157,15 @@ namespace Tests
             HR(staff, "Smith").SetElementValue("WorkEmail", "jane@new.example");
             HR(staff, "Patel").SetElementValue("DOL", "2026-08-31");
             HR(staff, "Jones").SetElementValue("WorkPhone", "01234 500005");
+            HR(staff, "Jones").SetElementValue("NINumber", "----");
             staff.Add(new XElement("Employee", new XElement("LegalForename", "Ada"), new XElement("LegalSurname", "Lovelace"),
                 new XElement("Forename", "Ada"), new XElement("Surname", "Lovelace"), new XElement("Title", "Ms"),
                 new XElement("DOB", "1990-12-10"), new XElement("Gender", "Female"), new XElement("NINumber", "NP123456A"),
                 new XElement("DOA", "2026-09-01"), new XElement("StaffCode", "ALO")));
+            staff.Add(new XElement("Employee", new XElement("LegalForename", "Tim"), new XElement("LegalSurname", "Young"),
+                new XElement("Forename", "Tim"), new XElement("Surname", "Young"), new XElement("Title", "Mr"),
+                new XElement("DOB", "2010-01-01"), new XElement("Gender", "Male"), new XElement("NINumber", "NP111111C"),
+                new XElement("DOA", "2022-09-01")));
             staff.Add(new XElement("Employee", new XElement("LegalForename", "No"), new XElement("LegalSurname", "Body"),
                 new XElement("Forename", "No"), new XElement("Surname", "Body"), new XElement("NINumber", "NP654321B"),
                 new XElement("DOA", "2026-09-01")));
@@ -131,12 +175,25 @@ namespace Tests
             Assert.Equal("2026-08-31", (string)Person("EF345678A").Element("DOL"));
             XElement sam = School().Root.Element("Employees").Elements().Single(e => (string)e.Element("Surname") == "Jones");
             Assert.Equal("01234 500005", (string)sam.Element("WorkPhone"));
+            Assert.Null(sam.Element("NINumber"));
             XElement ada = Person("NP123456A");
             Assert.Equal(new[] { "6", "Lovelace", "Female", "2026-09-01" }, new[] { "PersonID", "Surname", "Gender", "DOA" }.Select(f => (string)ada.Element(f)));
             Assert.Null(Person("NP654321B"));
+            Assert.Null(Person("NP111111C"));
             string log = Logged();
+            Assert.Contains("DOA: Must be for people over 13", log);
             Assert.Contains("Gender: Can't be blank.", log);
             Assert.Contains("DOB: Can't be blank", log);
+        }
+
+        [Fact]
+        public void AStaffCSVFileWithMarkupShortRowsAndBlankLinesBecomesXML()
+        {
+            string file = System.IO.Path.Combine(Root, "staff.csv");
+            System.IO.File.WriteAllLines(file, new[] { new SIMSInterface.Staff().CSVHead(), "P9|Ada|Smith & <Jones>|Ms|Ada", "P8", "", "P7|Bo" });
+            XmlDocument doc = new SIMSInterface.Staff().CreateXMLFromCSV(file);
+            Assert.Equal(new[] { "P9|Smith & <Jones>", "P8|", "|", "P7|" },
+                doc.SelectNodes("Staff/StaffMember").Cast<XmlNode>().Select(n => n["PayrollNumber"].InnerText + "|" + n["LegalSurname"].InnerText));
         }
 
         [Fact]

@@ -35,7 +35,7 @@ namespace SIMSInterface
                     foreach(SIMS.Entities.Notepad n in a.Notepads.Value)
                     {
 
-                        if (n.Content.StartsWith("SAMPEOPLEREFERENCE: " + SAMRef))
+                        if (n.Content == "SAMPEOPLEREFERENCE: " + SAMRef)
                         {
                             // One matching notepad is enough; the break leaves the rest of this
                             // absence's notepads unread.
@@ -74,10 +74,12 @@ namespace SIMSInterface
                         // must build exactly that string.
                         if (n.Content.StartsWith("SAMPEOPLEREFERENCE"))
                         {
-                            // Dictionary.Add throws ArgumentException when two absences carry
-                            // identical reference content. Update runs outside the caller's try
-                            // block, so that exception ends the whole batch.
-                            abseceDict.Add(n.Content, a);
+                            // When two absences carry identical reference content, the first
+                            // one is kept.
+                            if (!abseceDict.ContainsKey(n.Content))
+                            {
+                                abseceDict.Add(n.Content, a);
+                            }
                             break;
                         }
                     }
@@ -280,11 +282,16 @@ namespace SIMSInterface
                
                 // SIMSFIELD: Absence.11 - Start Time
                 // SIMSFIELD: Absence.12 - End Time
-                abs.StartTimeAttribute.Value = new TimeSpan(0, int.Parse(a.StartTime.Substring(0, 2)), int.Parse(a.StartTime.Substring(3, 2)), 0, 0);
-                // Both times must be "HH:mm" or longer, e.g. "09:30", or "09:30:00" from Export,
-                // and are read as 9 hours 30 minutes. A null or shorter value throws here, outside
-                // the caller's try block.
-                abs.EndTimeAttribute.Value = new TimeSpan(0, int.Parse(a.EndTime.Substring(0, 2)), int.Parse(a.EndTime.Substring(3, 2)), 0, 0);
+                if (a.StartTime != null && a.StartTime.Length >= 5)
+                {
+                    abs.StartTimeAttribute.Value = new TimeSpan(0, int.Parse(a.StartTime.Substring(0, 2)), int.Parse(a.StartTime.Substring(3, 2)), 0, 0);
+                }
+                // Both times are read from "HH:mm" or longer, e.g. "09:30", or "09:30:00" from
+                // Export, as 9 hours 30 minutes. A null or shorter value leaves the time unset.
+                if (a.EndTime != null && a.EndTime.Length >= 5)
+                {
+                    abs.EndTimeAttribute.Value = new TimeSpan(0, int.Parse(a.EndTime.Substring(0, 2)), int.Parse(a.EndTime.Substring(3, 2)), 0, 0);
+                }
                
 
 
@@ -477,9 +484,7 @@ namespace SIMSInterface
                     // Process the employee.
                     if (personID > 0)
                     {
-                        // Lookup misses for pay rate, type or category are only logged. Time parse
-                        // errors and duplicate reference notepads throw from here, outside the
-                        // try.
+                        // Lookup misses for pay rate, type or category are only logged.
                         Update(ee, personID, e.Absences);
 
 
@@ -613,7 +618,7 @@ namespace SIMSInterface
                         {
                             // ExcludeTypes is compared against the type description exactly,
                             // including case, unlike the case-insensitive matching on import.
-                            if (!ExcludeTypes.Contains(a.AbsenceType.Description))
+                            if (!ExcludeTypes.Contains(a.AbsenceType?.Description))
                             {
                                 if (a.EndDate <= _EndDate)
                                 {

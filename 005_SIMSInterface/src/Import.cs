@@ -116,9 +116,9 @@ namespace SIMSInterface
         }
 
         /// <summary>
-        /// Payroll is matched first, and NI only when payroll finds nothing. The name match is
-        /// tried in every case and, when it hits, replaces any payroll or NI match. A matched SIMS
-        /// record is removed so it cannot be matched twice.
+        /// Payroll is matched first, NI only when payroll finds nothing, and the name match only
+        /// when neither finds anything. A matched SIMS record is removed so it cannot be matched
+        /// twice.
         /// </summary>
         private void CompareStaff()
         {
@@ -148,7 +148,7 @@ namespace SIMSInterface
                     }
                     SIMSStaffByNI.Remove(member.NINumber);
                 }
-                if (SIMSStaffByFuzz.ContainsKey(member.Fuzzy))
+                else if (SIMSStaffByFuzz.ContainsKey(member.Fuzzy))
                 {
                     SIMSStaffMember = SIMSStaffByFuzz[member.Fuzzy];
                     if (string.IsNullOrEmpty(member.PersonID))
@@ -225,7 +225,7 @@ namespace SIMSInterface
                     }
                     SIMSStaffByNI.Remove(member.NINumber);
                 }
-                if (SIMSStaffByFuzz.ContainsKey(member.Fuzzy))
+                else if (SIMSStaffByFuzz.ContainsKey(member.Fuzzy))
                 {
                     SIMSStaffMember = SIMSStaffByFuzz[member.Fuzzy];
                     if (string.IsNullOrEmpty(member.PersonID))

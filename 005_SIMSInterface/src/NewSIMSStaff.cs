@@ -224,7 +224,7 @@ namespace SIMSInterface
             if (isSet && _NILookup != null && _NILookup.Count > 0)
             {
 
-                if (_NILookup.ContainsKey(NI))
+                if (NI != null && _NILookup.ContainsKey(NI))
                 {
                     personid = _NILookup[NI];
                 }

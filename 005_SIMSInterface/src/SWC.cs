@@ -48,6 +48,8 @@ namespace SIMSInterface
 		/// </summary>
 		private void Load()
 		{
+			// Emptied first, so a second Export on the same instance starts afresh.
+			EventInstanceLengths.Clear(); StaffList.Clear(); ClassNCYMap.Clear(); SubjectLookup.Clear(); SWCExport.Clear();
 			SWCLoadSubjects();
 			SWCLoadNCYClassMap();
 			SWCLoadStaff();

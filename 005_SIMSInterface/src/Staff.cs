@@ -344,14 +344,14 @@ namespace SIMSInterface
             foreach (string i in Positions.Keys)
             {
                 // This try is per field. A row shorter than expected makes the index throw, and
-                // that field keeps whatever value it already had.
+                // that field is set blank.
                 try
                 {
                     SetValueFromString(i, n[GetPosition(i)].Replace("\"", ""));
                 }
                 catch
                 {
-
+                    SetValueFromString(i, "");
                 }
             }
 
@@ -418,7 +418,7 @@ namespace SIMSInterface
                         {
                             a = false;
                         }
-                        else if (lStart.AddYears(-13) > lHire)
+                        else if (lStart.AddYears(13) > lHire)
                         {
                             a = false;
                         }
@@ -507,7 +507,7 @@ namespace SIMSInterface
                     {
                         ErrorFactory.Add("DOA: Must be a valid date");
                     }
-                    else if (lStart.AddYears(-13) > lHire)
+                    else if (lStart.AddYears(13) > lHire)
                     {
                         ErrorFactory.Add("DOA: Must be for people over 13");
                     }
@@ -641,7 +641,7 @@ namespace SIMSInterface
             {
                 tree.Text =
                     Title + " " +
-                    Forename.Substring(0, 1) + " " +
+                    (Forename != null && Forename.Length > 0 ? Forename.Substring(0, 1) : "") + " " +
                     Surname;
 
                 foreach (string i in Positions.Keys)
@@ -771,9 +771,9 @@ namespace SIMSInterface
                     break;
                 case "NINumber":
                     s = String.Format(Formatter, key, inclOld ? OldValues.NINumber : NINumber);
-                    if (s.Replace(" ", "") == "----")
+                    if ((inclOld ? OldValues.NINumber : NINumber)?.Replace(" ", "") == "----")
                     { // XML entry not input comes through as ----
-                        s = "";
+                        s = String.Format(Formatter, key, "");
                     }
                     break;
                 case "Religion":
@@ -1082,8 +1082,8 @@ namespace SIMSInterface
         public TreeNode DisplayUnchanged()
         {
             TreeNode t = new TreeNode();
-            // Throws on a null or empty Forename.
-            t.Text = Title + " " + Forename.Substring(0, 1) + " " + Surname;
+            // A null or empty Forename gives a blank initial.
+            t.Text = Title + " " + (Forename != null && Forename.Length > 0 ? Forename.Substring(0, 1) : "") + " " + Surname;
             return t;
         }
 
@@ -1112,15 +1112,15 @@ namespace SIMSInterface
                     }
                     else
                     {
-                        // Splits on '|' only. Quotes are removed later by Load, and quoted pipes
-                        // are not treated specially.
+                        // Splits on '|' only. Quotes are removed below, and quoted pipes are not
+                        // treated specially.
                         string[] bits = BlobAsString.Split(Delimiter[0]);
 
-                        Load(bits);
+                        // Values are escaped as they are loaded, as the XML loader holds them, so
+                        // an ampersand or angle bracket stays text in the XML written below.
+                        Load(bits.Select(b => System.Security.SecurityElement.Escape(b.Replace("\"", ""))).ToArray());
 
-                        // Indexes the raw row, so a row with too few columns throws here even
-                        // though Load tolerated it.
-                        sb.Append(RecordHeader2(bits[GetPosition("LegalSurname")], bits[GetPosition("Forename")]));
+                        sb.Append(RecordHeader2(GetValueFromCSV(ref bits, "LegalSurname"), GetValueFromCSV(ref bits, "Forename")));
 
                         foreach (string i in Positions.Keys)
                         {
@@ -1247,15 +1247,14 @@ namespace SIMSInterface
             StaffList = (System.Collections.Generic.List<Contracts.StaffDetail.Records>)x.Deserialize(staffAsString);
 
             Contracts.StaffDetail.Records first = null; // gets the first one
-            // Takes only the first record. An empty list leaves first null, and the next line then
-            // throws.
+            // Takes only the first record. An empty report gives an empty list.
             foreach (Contracts.StaffDetail.Records r in StaffList)
             {
                 first = r;
                 break;
             }
 
-            return Newtonsoft.Json.JsonConvert.SerializeObject(first.Record);
+            return Newtonsoft.Json.JsonConvert.SerializeObject(first == null ? new System.Collections.Generic.List<Contracts.StaffDetail.Record>() : first.Record);
         }
 
     }

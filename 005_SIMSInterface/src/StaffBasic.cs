@@ -112,7 +112,9 @@ namespace SIMSInterface
             XmlSerializer xmlSerializer = new XmlSerializer(typeof(List<Contracts.StaffBasic.Employee>));
             System.IO.MemoryStream ms = new System.IO.MemoryStream();
             xmlSerializer.Serialize(ms, EmployeeList, ns);
-            string xml = System.Text.Encoding.ASCII.GetString(ms.ToArray());
+            // Read back as the UTF-8 the serializer wrote, byte order mark dropped.
+            ms.Position = 0;
+            string xml = new System.IO.StreamReader(ms).ReadToEnd();
 
             XmlDocument ReturnValue = new XmlDocument() { InnerXml = xml };
             return ReturnValue;

@@ -45,11 +45,10 @@ namespace SIMSInterface
 			int ExistingRecordsCount = 0;
 			foreach (Contracts.StaffBasic.Employee ThisEmployee in SAMemployees.EmployeeList)
 			{
-				// Both sides are upper-cased so the dictionary lookup ignores case. A posted
-				// record with a null NI number throws here and stops the whole batch before any
-				// acknowledgement is sent.
-				ThisEmployee.NINumber = ThisEmployee.NINumber.ToUpper();
-				if (SIMSEmployees.ContainsKey(ThisEmployee.NINumber))
+				// Both sides are upper-cased so the dictionary lookup ignores case, and spaces
+				// are dropped. A posted record with no NI number goes to Add, which reports it.
+				ThisEmployee.NINumber = ThisEmployee.NINumber?.ToUpper().Replace(" ", "");
+				if (ThisEmployee.NINumber != null && SIMSEmployees.ContainsKey(ThisEmployee.NINumber))
 				{
 					// Copies the existing PersonID so that the save updates that person and does
 					// not create a new one.
