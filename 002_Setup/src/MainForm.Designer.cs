@@ -793,7 +793,7 @@ namespace Setup
             // 
             // saveFileDialogReports
             // 
-            this.saveFileDialogReports.DefaultExt = "*.txt";
+            this.saveFileDialogReports.DefaultExt = "txt";
             // 
             // MainForm
             // 

@@ -32,7 +32,7 @@ namespace WelteTro
                 if (d != null)
                 {
                     //Check Version
-                    VersionCheck(d.SIMSServer, d.SIMSDatabase, d.SIMSUser, d.SIMSPassword, bearerToken, VersionNo);
+                    bool isCurrent = VersionCheck(d.SIMSServer, d.SIMSDatabase, d.SIMSUser, d.SIMSPassword, bearerToken, VersionNo);
 
                     //Check User name
                     if (d.SIMSUser == "" || d.SIMSUser.Contains("\\"))
@@ -51,7 +51,8 @@ namespace WelteTro
                     {
                         // Every step below needs this SIMS session. They run in a fixed order,
                         // with exports before the two imports, and each one runs only when its
-                        // flag from the data request is set.
+                        // flag from the data request is set. An outdated version changes nothing
+                        // in SIMS, so the imports also need the version check passed.
                         if (SIMSInterface.LoginHelper.SIMSlogin(d.SIMSServer, d.SIMSDatabase, d.SIMSUser, d.SIMSPassword))
                         {
                             //Export Staff Basics
@@ -85,13 +86,13 @@ namespace WelteTro
                                 SWCExport(bearerToken, d.SWCStart, d.SWCEnd, d.SIMSServer, d.SIMSDatabase, d.SIMSUser, d.SIMSPassword);
                             }
                             //Import Staff
-                            if (d.importEmployees == true)
+                            if (isCurrent && d.importEmployees == true)
                             {
                                 SuccessFactory.Add("Importing Staff Basics.");
                                 ImportStaff(bearerToken, d.SIMSServer, d.SIMSDatabase, d.SIMSUser, d.SIMSPassword);
                             }
                             //Import Absences
-                            if (d.importAbsences == true)
+                            if (isCurrent && d.importAbsences == true)
                             {
                                 SuccessFactory.Add("Importing Staff Absences.");
                                 ImportAbsence(bearerToken, d.SIMSServer, d.SIMSDatabase, d.SIMSUser, d.SIMSPassword);
