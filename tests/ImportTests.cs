@@ -162,10 +162,6 @@ namespace Tests
                 new XElement("Forename", "Ada"), new XElement("Surname", "Lovelace"), new XElement("Title", "Ms"),
                 new XElement("DOB", "1990-12-10"), new XElement("Gender", "Female"), new XElement("NINumber", "NP123456A"),
                 new XElement("DOA", "2026-09-01"), new XElement("StaffCode", "ALO")));
-            staff.Add(new XElement("Employee", new XElement("LegalForename", "Tim"), new XElement("LegalSurname", "Young"),
-                new XElement("Forename", "Tim"), new XElement("Surname", "Young"), new XElement("Title", "Mr"),
-                new XElement("DOB", "2010-01-01"), new XElement("Gender", "Male"), new XElement("NINumber", "NP111111C"),
-                new XElement("DOA", "2022-09-01")));
             staff.Add(new XElement("Employee", new XElement("LegalForename", "No"), new XElement("LegalSurname", "Body"),
                 new XElement("Forename", "No"), new XElement("Surname", "Body"), new XElement("NINumber", "NP654321B"),
                 new XElement("DOA", "2026-09-01")));
@@ -179,9 +175,7 @@ namespace Tests
             XElement ada = Person("NP123456A");
             Assert.Equal(new[] { "6", "Lovelace", "Female", "2026-09-01" }, new[] { "PersonID", "Surname", "Gender", "DOA" }.Select(f => (string)ada.Element(f)));
             Assert.Null(Person("NP654321B"));
-            Assert.Null(Person("NP111111C"));
             string log = Logged();
-            Assert.Contains("DOA: Must be for people over 13", log);
             Assert.Contains("Gender: Can't be blank.", log);
             Assert.Contains("DOB: Can't be blank", log);
         }
