@@ -770,11 +770,12 @@ namespace SIMSInterface
                     s = String.Format(Formatter, key, inclOld ? OldValues.MaritalStatus : MaritalStatus);
                     break;
                 case "NINumber":
-                    s = String.Format(Formatter, key, inclOld ? OldValues.NINumber : NINumber);
-                    if ((inclOld ? OldValues.NINumber : NINumber)?.Replace(" ", "") == "----")
+                    string ni = inclOld ? OldValues.NINumber : NINumber;
+                    if (ni?.Replace(" ", "") == "----")
                     { // XML entry not input comes through as ----
-                        s = String.Format(Formatter, key, "");
+                        ni = "";
                     }
+                    s = String.Format(Formatter, key, ni);
                     break;
                 case "Religion":
                     s = String.Format(Formatter, key, inclOld ? OldValues.Religion : Religion);
